@@ -13,7 +13,7 @@ namespace UnityEngine
         public Transform transform;
         public T GetComponent<T>() where T : Component => transform.GetComponent<T>();
         public void SendMessage(string name) =>
-            GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(this, null);
+            GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(this, null);
     }
 
     public class Transform
