@@ -10,7 +10,7 @@ public class AudioController : MonoBehaviour
     public float maxPitch;
     public float minLowPass;
     public float maxLowPass;
-    Slider slider;
+    Slider pitchSlider;
     Slider passSlider;
     Image image;
     AudioSource audio;
@@ -19,17 +19,17 @@ public class AudioController : MonoBehaviour
     void Start()
     {
         isFirstPlay = true;
-        slider = transform.Find("PitchSlider").GetComponent<Slider>();
+        pitchSlider = transform.Find("PitchSlider").GetComponent<Slider>();
         passSlider = transform.Find("LowPassSlider").GetComponent<Slider>();
         image = transform.Find("PlayButton").GetComponent<Image>();
         audio = GetComponent<AudioSource>();
         image.sprite = play;
         // Set the range before the value, since a slider clamps its value to the range it holds at
         // that moment.
-        slider.minValue = minPitch;
-        slider.maxValue = maxPitch;
+        pitchSlider.minValue = minPitch;
+        pitchSlider.maxValue = maxPitch;
         // Pitch 1 is normal speed, clamped into minPitch to maxPitch.
-        slider.value = 1;
+        pitchSlider.value = 1;
         passSlider.minValue = minLowPass;
         passSlider.maxValue = maxLowPass;
         passSlider.value = 11000;
@@ -72,7 +72,7 @@ public class AudioController : MonoBehaviour
 
     public void ManagePitch()
     {
-        audio.pitch = slider.value;
+        audio.pitch = pitchSlider.value;
     }
 
     public void Restart()
